@@ -1,0 +1,55 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Title-screen spawner: drops one random letter about every 0.1 seconds while gene stays true.
+/// </summary>
+public class generator : MonoBehaviour {
+	public GameObject letterPrefab;
+	public string[] letters;
+	private Color color;
+	private int temp0;
+	private int temp1;
+	private int temp2;
+	private float colorR;
+	private float colorG;
+	private float colorB;
+
+	public static bool gene = true;
+
+	IEnumerator Start() {
+		gene = true;
+		while (gene) {
+			yield return StartCoroutine (letterG());
+		}
+	}
+
+	IEnumerator letterG() {
+		GameObject go = Instantiate (letterPrefab)as GameObject;
+		go.transform.position = transform.position;
+		// The int Range excludes its upper bound, so with Length - 1 as the bound the last entry
+		// of letters is never picked.
+		temp0 = Random.Range (0, letters.Length - 1);
+		go.GetComponent<TextMesh> ().text = letters [temp0];
+
+		// Reversed bounds are accepted; the result lies between the two values.
+		temp1 = Random.Range (360, -360);
+		go.rigidbody2D.AddTorque (temp1);
+
+		// A negative impulse throws each letter downward.
+		temp2 = Random.Range (-250, -460);
+		go.rigidbody2D.AddForce (new Vector2 (0,temp2), ForceMode2D.Impulse);
+
+		colorR = Random.Range (0f, 1f);
+		colorG = Random.Range (0f, 1f);
+		colorB = Random.Range (0f, 1f);
+		color = new Color (colorR, colorG, colorB, 1f);
+		go.GetComponent<TextMesh> ().color = color;
+
+		yield return StartCoroutine (sleep (0.1f));
+	}
+
+	IEnumerator sleep(float time) {
+		yield return new WaitForSeconds(time);
+	}
+}
