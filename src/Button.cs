@@ -182,6 +182,7 @@ public class Button : MonoBehaviour
     void quickStart()
     {
         gameGod.gameCategory = PlayerPrefs.GetString("quickCatagory", "1");
+        int.TryParse(gameGod.gameCategory, out gameInfo.currentLevel);
         gameGod.gameDifficalty = settings.getSetting("difficalty");
 
         timer.min = 0f;

@@ -4,12 +4,18 @@ using UnityEngine;
 public class backgroundMusic: MonoBehaviour {
 
     /// <summary>
-    /// Set by the instance that wakes last. It is kept across scene loads.
+    /// Set by the first instance, which is kept across scene loads; the copy that each later load of
+    /// the menus brings is destroyed, so only one music plays.
     /// </summary>
     public static AudioSource source;
 	// Use this for initialization
     void Awake()
     {
+        if (source != null)
+        {
+            Destroy(transform.gameObject);
+            return;
+        }
         DontDestroyOnLoad(transform.gameObject);
         source = GetComponent<AudioSource>();
     }	

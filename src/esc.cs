@@ -43,6 +43,7 @@ public class esc : MonoBehaviour {
 						GameObject tempGO = GameObject.Find("menu2");
 						if (tempGO != null) {
 							tempGO.GetComponent<CategoryOrganizer>().invisible();
+							tempGO.GetComponent<CategoryOrganizer>().menu1.SetActive(true);
 						}
 						slideMenu.setSlider(menuPositions[0].position);
 					} else if (settingPos.position == Camera.main.transform.position) {

@@ -43,6 +43,22 @@ public class gameInfo{
 		// Only writes the first completion, so the flag is never rewritten.
 		if (g == 0) {
 			PlayerPrefs.SetInt (_LevelCompleted + currentLevel, 1);
+			unlockFinal ();
+		}
+	}
+
+	/// <summary>
+	/// Once every level of titleId but the last (the final stage) is completed, the next visit to the
+	/// menus runs the final stage's one-time unlock sequence.
+	/// </summary>
+	static void unlockFinal (){
+		for (int i = 0; i < titleId.Length - 1; i++) {
+			if (getLevelCompleted (titleId [i]) == 0) {
+				return;
+			}
+		}
+		if (PlayerPrefs.GetInt ("finalLevel", 0) == 0) {
+			PlayerPrefs.SetInt ("finalLevel", 1);
 		}
 	}
 }

@@ -27,9 +27,8 @@ public class generator : MonoBehaviour {
 	IEnumerator letterG() {
 		GameObject go = Instantiate (letterPrefab)as GameObject;
 		go.transform.position = transform.position;
-		// The int Range excludes its upper bound, so with Length - 1 as the bound the last entry
-		// of letters is never picked.
-		temp0 = Random.Range (0, letters.Length - 1);
+		// The int Range excludes its upper bound, so Length as the bound lets every entry be picked.
+		temp0 = Random.Range (0, letters.Length);
 		go.GetComponent<TextMesh> ().text = letters [temp0];
 
 		// Reversed bounds are accepted; the result lies between the two values.

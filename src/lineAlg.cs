@@ -277,6 +277,7 @@ public class lineAlg : MonoBehaviour
 				testAnimation.setAnimation("win", true);
 			}
 			gameInfo.setLevelCompleted();
+			saveTime.saveScore();
 		}
 		else if (gameStat != "timeUp")
 		{
