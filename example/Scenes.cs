@@ -229,9 +229,9 @@ public static class Scenes
 	/// <summary>A menu of the round, inactive, holding a button back to the menus.</summary>
 	static GameObject roundMenu(string name, string title, string buttonName)
 	{
-		GameObject menu = make(name, new Vector3(0, 0, -2));
-		text(name + "Title", new Vector3(0, 2, -2), title, menu);
-		GameObject toMenus = make(buttonName, new Vector3(0, -1, -2), 4, 1.5f, menu);
+		GameObject menu = make(name, new Vector3(6, 3, -2));
+		text(name + "Title", new Vector3(6, 3.2f, -2), title, menu);
+		GameObject toMenus = make(buttonName, new Vector3(6, 1.8f, -2), 4, 1.2f, menu);
 		sprite(toMenus, null);
 		toMenus.AddComponent<BoxCollider2D>();
 		toMenus.AddComponent<menuButton>();
