@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -120,9 +121,8 @@ public static class Host
 		{
 			int end = first;
 			while (end < items.Count && items[first].at.y - items[end].at.y < 0.02f) end++;
-			List<(Vector3 at, string shown)> row = items.GetRange(first, end - first);
-			row.Sort((p, q) => p.at.x.CompareTo(q.at.x));
-			view.Append('\n').Append(string.Join("   ", row.ConvertAll(item => item.shown)));
+			IEnumerable<string> row = items.GetRange(first, end - first).OrderBy(item => item.at.x).Select(item => item.shown);
+			view.Append('\n').Append(string.Join("   ", row));
 			first = end;
 		}
 		return view.ToString();
