@@ -23,10 +23,13 @@ public class MenuTests
 		Play.Do("key escape");
 		Assert.Equal("false", PlayerPrefs.GetString("firstTime", "true"));
 		Assert.Contains("buttonNewGame:New Game", Play.Shown());
+		Rigidbody spin = GameObject.Find("buttonSettings").GetComponent<Rigidbody>();
 		Play.Do("tap buttonSettings");
 		Assert.Contains("music:[music on]", Play.Shown());
+		Assert.NotEqual(0, spin.angularVelocity.z);
 		Play.Do("key escape");
 		Assert.Contains("buttonSettings:Settings", Play.Shown());
+		Assert.Equal(0, spin.angularVelocity.z);
 		Play.Do("tap buttonLevels");
 		Assert.Contains("backLevels:[back]", Play.Shown());
 		Play.Do("tap backLevels");

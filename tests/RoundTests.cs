@@ -7,6 +7,26 @@ public class RoundTests
 {
 	static Vector3 at(string name) { return GameObject.Find(name).transform.position; }
 
+	static Vector3 onScreen(string name)
+	{
+		Vector3 v = Camera.main.WorldToViewportPoint(at(name));
+		return new Vector3(v.x * Screen.width, v.y * Screen.height, 0);
+	}
+
+	/// <summary>Presses on one cell, moves onto the other and holds there; the help text then, after the release.</summary>
+	static string dragShowing(string from, string to)
+	{
+		Engine.pointer = onScreen(from);
+		Engine.pointerHeld = true;
+		Engine.Frame();
+		Engine.pointer = onScreen(to);
+		Host.Run(0.1f);
+		string help = GameObject.Find("helpText").GetComponent<TextMesh>().text;
+		Engine.pointerHeld = false;
+		Host.Run(1);
+		return help;
+	}
+
 	static string cellAt(Vector3 position)
 	{
 		foreach (GameObject go in Engine.Objects)
@@ -28,6 +48,7 @@ public class RoundTests
 		Assert.Contains("CAT (grey)", shown);
 		Assert.Contains("DOG   ", shown);
 		Assert.Equal(1, Play.Count("marker"));
+		Assert.True(GameObject.Find(answers[0][0] + "_Letter").GetComponent<AudioSource>().isPlaying);
 		Assert.True(timer.isTimer);
 		Play.Win();
 		Assert.False(timer.isTimer);
@@ -63,8 +84,9 @@ public class RoundTests
 		Vector3 start = at(bear[0]), end = at(bear[1]);
 		// Three cells up one axis and two along the other: it snaps to the diagonal of three steps.
 		Vector3 off = new Vector3(end.x, start.y + (end.y - start.y) * 2 / 3, end.z);
-		Play.Do("drag " + bear[0] + " " + cellAt(off));
+		Assert.Equal("BEAR", dragShowing(bear[0], cellAt(off)));
 		Assert.Contains("BEAR (grey)", Play.Shown());
+		Assert.Equal(string.Empty, GameObject.Find("helpText").GetComponent<TextMesh>().text);
 		float angle = -1;
 		foreach (GameObject go in Engine.Objects)
 		{

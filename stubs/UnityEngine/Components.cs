@@ -179,7 +179,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool isPlaying;
-		public List<AudioClip> oneShots = new List<AudioClip>();
+		[NonSerialized] public List<AudioClip> oneShots = new List<AudioClip>();
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip, float volume) { oneShots.Add(clip); }

@@ -29,7 +29,8 @@ namespace UnityEngine
 			return Instantiate(source, source.transform.position, source.transform.rotation);
 		}
 
-		/// <summary>Copies the object with its children and their components' public fields, then wakes the copies.</summary>
+		/// <summary>Copies the object with its children and their components' public fields (what a scene saves), then
+		/// wakes the copies.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = (GameObject)original;
@@ -69,6 +70,7 @@ namespace UnityEngine
 		{
 			foreach (System.Reflection.FieldInfo f in from.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
 			{
+				if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 				object value = f.GetValue(from);
 				Object reference = value as Object;
 				if ((object)reference != null && copies.ContainsKey(reference)) value = copies[reference];
@@ -249,6 +251,5 @@ namespace UnityEngine
 		}
 
 		public Transform GetChild(int index) { return children[index]; }
-		public int childCount { get { return children.Count; } }
 	}
 }

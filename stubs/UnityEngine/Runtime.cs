@@ -68,7 +68,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in all)
 			{
-				if (c.awoken && !c.started && enabled(c))
+				if (c.awoken && !c.started && live(c))
 				{
 					c.started = true;
 					call(c, "Start");
@@ -76,7 +76,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in all)
 			{
-				if (c.started && enabled(c) && c.gameObject.activeInHierarchy) call(c, "Update");
+				if (c.started && live(c)) call(c, "Update");
 			}
 			runCoroutines();
 			triggers();
@@ -87,10 +87,10 @@ namespace UnityEngine
 			key = KeyCode.None;
 		}
 
-		static bool enabled(Component c)
+		static bool live(Component c)
 		{
 			Behaviour b = c as Behaviour;
-			return !c.destroyed && ((object)b == null || b.enabled);
+			return !c.destroyed && ((object)b == null || b.enabled) && c.gameObject.activeInHierarchy;
 		}
 
 		static void loadLevel()
