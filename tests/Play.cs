@@ -47,6 +47,7 @@ public static class Play
 	public static void Do(string command)
 	{
 		Assert.Null(Host.Command(command));
+		Assert.Equal(0, Engine.errors);
 	}
 
 	public static string Shown() { return Host.View(); }

@@ -79,12 +79,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Done at the end of the frame.</summary>
-		public static void Destroy(Object obj)
-		{
-			GameObject go = obj as GameObject;
-			if ((object)go == null && obj is Component) go = ((Component)obj).gameObject;
-			if ((object)go != null) Engine.destroyQueue.Add(go);
-		}
+		public static void Destroy(Object obj) { Engine.destroyQueue.Add((GameObject)obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
