@@ -51,13 +51,12 @@ public static class Scenes
 		return renderer;
 	}
 
-	static Transform camera(Vector3 at)
+	static void camera(Vector3 at)
 	{
 		GameObject go = make("Main Camera", at);
 		go.tag = "MainCamera";
 		mainCamera = go.AddComponent<Camera>();
 		mainCamera.orthographicSize = 7.5f;
-		return go.transform;
 	}
 
 	static Button button(string name, string label, Vector3 at, GameObject parent)
@@ -92,11 +91,11 @@ public static class Scenes
 
 	static void menus()
 	{
-		Transform main = camera(new Vector3(0, 0, -10));
+		camera(new Vector3(0, 0, -10));
+		Transform main = make("mainPoint", mainCamera.transform.position).transform;
 		Transform categories = make("categoriesPoint", new Vector3(40, 0, -10)).transform;
 		Transform settingsPoint = make("settingsPoint", new Vector3(-40, 0, -10)).transform;
 		Transform levels = make("levelsPoint", new Vector3(0, -40, -10)).transform;
-		main = make("mainPoint", main.position).transform;
 		// Prefabs: templates that are copied, kept inactive as assets would be.
 		GameObject prefabs = make("prefabs", new Vector3(0, 100, 0));
 		prefabs.SetActive(false);
@@ -252,12 +251,14 @@ public static class Scenes
 	/// <summary>A round; the first-run tutorial is the same scene without the pause, with the hand and its pointer.</summary>
 	static void gameWorld(bool firstTime)
 	{
-		Transform main = camera(new Vector3(0, 0, -10));
-		GameObject background = make("background", Vector3.zero);
-		sprite(background, null);
-		background.AddComponent<background>().units = 10;
-		background.GetComponent<background>().depth = 20;
-		finalGame tint = background.AddComponent<finalGame>();
+		camera(new Vector3(0, 0, -10));
+		Transform main = mainCamera.transform;
+		GameObject backdrop = make("background", Vector3.zero);
+		sprite(backdrop, null);
+		background fit = backdrop.AddComponent<background>();
+		fit.units = 10;
+		fit.depth = 20;
+		finalGame tint = backdrop.AddComponent<finalGame>();
 		tint.normalColor = Color.white;
 		tint.finalColor = Color.yellow;
 		make("board", Vector3.zero);

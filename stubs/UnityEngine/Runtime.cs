@@ -62,10 +62,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.time += step;
 			List<Component> all = new List<Component>();
-			foreach (GameObject go in objects.ToArray())
-			{
-				if (go.activeInHierarchy) all.AddRange(go.components);
-			}
+			foreach (GameObject go in objects.ToArray()) all.AddRange(go.components);
 			foreach (Component c in all)
 			{
 				if (c.awoken && !c.started && live(c))
