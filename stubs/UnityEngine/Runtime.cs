@@ -300,9 +300,9 @@ namespace UnityEngine
 					c.destroyed = true;
 				}
 				go.destroyed = true;
-				coroutines.RemoveAll(co => co.owner.gameObject == null);
-				objects.Remove(go);
 			}
+			objects.RemoveAll(go => go.destroyed);
+			coroutines.RemoveAll(co => co.owner.gameObject == null);
 		}
 	}
 
