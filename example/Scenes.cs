@@ -1,5 +1,5 @@
-// The engine's part for the start (example/): builds the three scenes as the editor would have saved them
-// (shared/scenes.md): objects, the project's components and their inspector fields, nothing else. Sprites and clips
+// The engine's part for the start (example/): builds the three scenes as the editor would have saved them:
+// objects, the project's components and their inspector fields, nothing else. Sprites and clips
 // are named placeholders; templates lie outside the view.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stands in for the engine's built-in components (shared/unity-api.md); it is not the engine's own code.
+// Stands in for the engine's built-in components; it is not the engine's own code.
 // Nothing is drawn and nothing is simulated beyond what is written here.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the engine's object tree (shared/unity-api.md); it is not the engine's own code.
+// Stands in for the engine's object tree; it is not the engine's own code.
 using System;
 using System.Collections;
 using System.Collections.Generic;

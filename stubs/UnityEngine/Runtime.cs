@@ -1,4 +1,4 @@
-// Stands in for the engine's runtime (shared/unity-api.md): the frame loop, coroutines, input, scenes,
+// Stands in for the engine's runtime: the frame loop, coroutines, input, scenes,
 // PlayerPrefs and WWW. It is not the engine's own code. Engine is the part that the host (example/) drives.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stands in for the engine's value types (shared/unity-api.md); it is not the engine's own code.
+// Stands in for the engine's value types; it is not the engine's own code.
 using System;
 
 namespace UnityEngine
