@@ -122,12 +122,14 @@ public static class Scenes
 		Button newGame = button("buttonNewGame", "New Game", view(main, 0.5f, 0.75f), menu1);
 		newGame.nextPos = categories;
 		newGame.loadingScreen = loading;
-		button("buttonSettings", "Settings", view(main, 0.5f, 0.6f), menu1).nextPos = settingsPoint;
-		button("buttonLevels", "Levels", view(main, 0.5f, 0.45f), menu1).nextPos = levels;
+		Button settingsButton = button("buttonSettings", "Settings", view(main, 0.5f, 0.6f), menu1);
+		settingsButton.nextPos = settingsPoint;
+		Button levelsButton = button("buttonLevels", "Levels", view(main, 0.5f, 0.45f), menu1);
+		levelsButton.nextPos = levels;
 		Button quickStart = button("buttonQuickStart", "Quick Start", view(main, 0.5f, 0.3f), menu1);
 		quickStart.isQuickStart = true;
 		quickStart.loadingScreen = loading;
-		GameObject[] menuButtons = { newGame.gameObject, GameObject.Find("buttonSettings"), GameObject.Find("buttonLevels"), quickStart.gameObject };
+		GameObject[] menuButtons = { newGame.gameObject, settingsButton.gameObject, levelsButton.gameObject, quickStart.gameObject };
 
 		esc escape = make("esc", main.position).AddComponent<esc>();
 		escape.menuPositions = new Transform[] { main, categories };

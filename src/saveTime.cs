@@ -30,7 +30,7 @@ public class saveTime {
 	/// </summary>
 	public static void saveScore () {
 		string levelKey = key (gameGod.gameCategory, gameGod.gameDifficalty, levelPlayed ());
-		int time = (int)timer.min * 60 + (int)timer.second;
+		int time = timer.totalSeconds ();
 		int best = PlayerPrefs.GetInt (levelKey, 0);
 		if (best == 0 || time < best) {
 			PlayerPrefs.SetInt (levelKey, time);

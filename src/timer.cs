@@ -27,7 +27,14 @@ public class timer : MonoBehaviour {
 				min++;
 			}
 		}
-		GetComponent<TextMesh> ().text = format ((int)min * 60 + (int)second);
+		GetComponent<TextMesh> ().text = format (totalSeconds ());
+	}
+
+	/// <summary>
+	/// The whole seconds counted so far, minutes included.
+	/// </summary>
+	public static int totalSeconds () {
+		return (int)min * 60 + (int)second;
 	}
 
 	/// <summary>
