@@ -42,6 +42,12 @@ public class CategoryOrganizer : MonoBehaviour
 
     void Awake()
     {
+        // Start calls invisible() before setOriginalPos, so until then the container's own
+        // position stands as the original.
+        if (menuContainer != null)
+        {
+            originalPos = menuContainer.transform.position;
+        }
         gameInfo.finalGame = false;
         // A stored finalLevel of 1 runs the one-time unlock sequence. Writing 2 straight away
         // keeps the animation from replaying on later loads.
@@ -390,7 +396,7 @@ public class CategoryOrganizer : MonoBehaviour
                 categoryTitle[i].GetComponent<MeshRenderer>().enabled = false;
             }
         }
-        // originalPos is recorded only by setOriginalPos, which Start calls after this method.
+        // Before setOriginalPos runs, originalPos is the position Awake found.
         if (menuContainer != null && arranged)
         {
             menuContainer.transform.position = originalPos;

@@ -23,7 +23,7 @@ public class WWWTextureLoader : MonoBehaviour {
 
 	/// <summary>
 	/// Raises OnLoad once: with the texture on success, or with null when the request reports an
-	/// error.
+	/// error. The request and the loader's object are then released.
 	/// </summary>
 	IEnumerator LoadCoroutin() {
 		WWW www = new WWW(_url);
@@ -33,5 +33,7 @@ public class WWWTextureLoader : MonoBehaviour {
 		} else {
 			OnLoad(null);
 		}
+		www.Dispose();
+		Destroy(gameObject);
 	} 
 }

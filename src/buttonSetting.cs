@@ -59,7 +59,9 @@ public class buttonSetting : MonoBehaviour {
 			for(int i = 0; i < resetButton.Length; i++) {
 				resetButton[i].GetComponent<resetPosition>().reset();
 			}
-			this.GetComponent<SpriteRenderer>().sprite = sprDown;
+			if (sprDown != null) {
+				this.GetComponent<SpriteRenderer>().sprite = sprDown;
+			}
 			yield return StartCoroutine(sleep(0.2f));
 			
 			// The "backC" button also reopens menu1, clears swip and hides menu2's categories

@@ -350,9 +350,7 @@ public class letters : MonoBehaviour {
 		}
 	}
 	public void resetMark(){
-		// Only the first 8 hint and marker names are reset, while more hints may be placed at
-		// higher difficulties.
-		for (int i = 0; i < 8; i++) {
+		for (int i = 0; i < gameGod.numOfWords; i++) {
 			GameObject m = GameObject.Find (ansPosition[i] + "hint");
 			if (m != null) {
 				m.GetComponent<TextMesh>().color = textColor;

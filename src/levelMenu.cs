@@ -43,12 +43,13 @@ public class levelMenu : MonoBehaviour {
 		int num = 1;
 		int multi = 1;
 		// Rows are laid out from the top down. The first row shifts up by half of gapRow and later
-		// rows shift down, which also changes the loop step.
+		// rows shift down by half of it; the shift stays in tR, so the second row takes back the
+		// first row's shift as well.
 		for (float tR = rowPos*row; tR > 0; tR-= rowPos) {
 			if (multi == 1) {
 				tR += gapRow/2.0f;
-			} else {
-				tR -= gapRow/2.0f;
+			} else if (multi == 2) {
+				tR -= gapRow;
 			}
 			for (float tC = columnPos; tC < 1; tC+= columnPos) {
 				tempPos = Camera.main.ViewportToWorldPoint (new Vector3(tC,tR,8f));

@@ -97,6 +97,7 @@ public class lineAlg : MonoBehaviour
 	/// </summary>
 	void reCreateGame ()
 	{
+		correctAnswers = 0;
 		foundAnswers.Clear ();
 		lineNumbers.Clear ();
 		resetValues ();
@@ -243,7 +244,7 @@ public class lineAlg : MonoBehaviour
 			lineM[lineNumber].transform.position = tempPos;
 			Vector3 tempScale = line.transform.localScale;
 			// Takes back half of the 1% lengthening that drawSprite gives the temporary line.
-			tempScale.x = tempScale.x - (0.015f * tempScale.x / 2);
+			tempScale.x = tempScale.x - (0.01f * tempScale.x / 2);
 			lineM[lineNumber].transform.localScale = tempScale;
 			lineM[lineNumber].transform.rotation = line.transform.rotation;
 		}

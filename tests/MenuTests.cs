@@ -114,6 +114,7 @@ public class MenuTests
 			Play.Do("tap menuCompleted");
 		}
 		string shown = Play.Shown();
+		Assert.Equal(GameObject.Find("categoriesPoint").transform.position, GameObject.Find("menuContainer").transform.position);
 		Assert.Contains("[unlocked]", shown);
 		Assert.Contains("3 / 3", shown);
 		Assert.True(GameObject.Find("lockIcon").GetComponent<Animator>().enabled);
@@ -169,6 +170,17 @@ public class MenuTests
 		Assert.Equal(8, times(shown, "[locked]"));
 		Assert.Contains(best + "\n", shown);
 		Assert.NotEqual("00 : 00", best);
+	}
+
+	[Fact]
+	public void SixRowsOfLevelsAllShow()
+	{
+		Play.PastFirstRun();
+		levelMenu grid = GameObject.Find("levelMenu").GetComponent<levelMenu>();
+		grid.row = 6;
+		grid.gameObject.SendMessage("Start", SendMessageOptions.DontRequireReceiver);
+		Play.Do("tap buttonLevels");
+		Assert.Equal(17, times(Play.Shown(), "[locked]"));
 	}
 
 	[Fact]

@@ -50,4 +50,21 @@ public class TutorialTests
 		Assert.Equal("gameWorld", Engine.sceneName);
 		Assert.DoesNotContain(fixedBottomRow, Play.Shown());
 	}
+
+	[Fact]
+	public void WhenTheFirstRunEndsDuringAPassPlayGoesOnOnTheRecreatedBoard()
+	{
+		Play.Start();
+		Play.Do("tap buttonNewGame");
+		Play.Do("wait 2");
+		PlayerPrefs.SetString("firstTime", "false");
+		Play.Do("wait 15");
+		List<string[]> answers = Play.Answers();
+		for (int i = 0; i < answers.Count; i++)
+		{
+			Assert.Equal(string.Empty, lineAlg.gameStat);
+			Play.Do("drag " + answers[i][0] + " " + answers[i][1]);
+		}
+		Assert.Equal("won", lineAlg.gameStat);
+	}
 }

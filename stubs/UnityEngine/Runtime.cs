@@ -404,16 +404,19 @@ namespace UnityEngine
 	}
 
 	/// <summary>Fetches an address (http, or file://) while frames go on.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		Task<byte[]> fetch;
+		System.Net.Http.HttpClient client;
 
 		public WWW(string url)
 		{
 			Uri uri = new Uri(url);
 			if (uri.IsFile) fetch = Task.Run(() => File.ReadAllBytes(uri.LocalPath));
-			else fetch = new System.Net.Http.HttpClient().GetByteArrayAsync(uri);
+			else fetch = (client = new System.Net.Http.HttpClient()).GetByteArrayAsync(uri);
 		}
+
+		public void Dispose() { if (client != null) client.Dispose(); }
 
 		public bool isDone { get { return fetch.IsCompleted; } }
 
