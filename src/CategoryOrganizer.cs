@@ -153,10 +153,8 @@ public class CategoryOrganizer : MonoBehaviour
         {
             // Looks up objects named by their index ("0", "1", …) and "textCategory" plus the
             // index. Both arrays must already be sized.
-            GameObject tempiCons = GameObject.Find("" + i);
-            categoryIcons[i] = tempiCons;
-            tempiCons = GameObject.Find("textCategory" + i);
-            categoryTitle[i] = tempiCons;
+            categoryIcons[i] = GameObject.Find("" + i);
+            categoryTitle[i] = GameObject.Find("textCategory" + i);
         }
     }
 
@@ -173,11 +171,7 @@ public class CategoryOrganizer : MonoBehaviour
     IEnumerator unlockAnimation()
     {
 
-        Animator anim;
-        GameObject unlockIcon;
-        unlockIcon = lockIcon;
-        anim=unlockIcon.GetComponent<Animator>();
-        anim.enabled = true;
+        lockIcon.GetComponent<Animator>().enabled = true;
         yield return null;
        
         

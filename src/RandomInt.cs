@@ -7,7 +7,6 @@ public class RandomInt {
 	/// </summary>
 	public static int randomNumber(int min, int max)
 	{
-		int temp = Random.Range (min, max);
-		return temp;
+		return Random.Range (min, max);
 	}
 }

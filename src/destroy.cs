@@ -28,7 +28,6 @@ public class destroy : MonoBehaviour {
 	}
 
 	public void toMenu() {
-		testAnimation temp = new testAnimation();
-		temp.menu();
+		new testAnimation().menu();
 	}
 }

@@ -38,10 +38,8 @@ public class gameInfo{
 	}
 
 	public static void setLevelCompleted(){
-		int g;
-		g = gameInfo.getLevelCompleted ((gameInfo.currentLevel).ToString());
 		// Only writes the first completion, so the flag is never rewritten.
-		if (g == 0) {
+		if (getLevelCompleted (currentLevel.ToString()) == 0) {
 			PlayerPrefs.SetInt (_LevelCompleted + currentLevel, 1);
 			unlockFinal ();
 		}

@@ -72,7 +72,7 @@ public class letters : MonoBehaviour {
 		// First pass only counts puzzles matching the category and difficulty, so rand can be
 		// drawn from 1..size.
 		for (int i =0; i<length; i++) {
-			if (gameData.game [i, 1] == category && gameData.game [i, 1] == category && gameData.game [i, 2] == difficalty) {
+			if (gameData.game [i, 1] == category && gameData.game [i, 2] == difficalty) {
 				size ++;
 			}
 		}
@@ -164,7 +164,7 @@ public class letters : MonoBehaviour {
 				tempGameObject = GameObject.Find (mul.ToString()); 
 				if (tempGameObject != null) {
 					letterGameObject = Instantiate (letterAns) as GameObject;
-					letterGameObject.GetComponent<TextMesh>().text = hintT [count].ToString();
+					letterGameObject.GetComponent<TextMesh>().text = hintT [count];
 					letterGameObject.GetComponent<TextMesh>().fontSize = 45;
 					tempPos = tempGameObject.transform.position;
 					tempPos.z = 5;
@@ -174,10 +174,10 @@ public class letters : MonoBehaviour {
 					letterGameObject.name = ansPosition [count] + "hint";
 					// In the last column, an "End" entry after a hint means the entry after it is
 					// written to slot "12", and hint placement stops.
-					if (i == 2 && hintT [count+1].ToString() == "End"){
-						tempGameObject = GameObject.Find (12.ToString()); 
+					if (i == 2 && hintT [count+1] == "End"){
+						tempGameObject = GameObject.Find ("12"); 
 						if (tempGameObject != null) {
-							tempGameObject.GetComponent<TextMesh>().text = hintT [count+2].ToString();
+							tempGameObject.GetComponent<TextMesh>().text = hintT [count+2];
 						}
 						stop = true;
 						break;
@@ -225,7 +225,6 @@ public class letters : MonoBehaviour {
 	//get split array to check if it is a possible answer
 	public string getHelp(string start,string end){
 		string ans = string.Empty;
-		string t = string.Empty;
 		int x = -1;
 		int y = -1;
 		int x1 = -1;
@@ -235,7 +234,6 @@ public class letters : MonoBehaviour {
 		int mul = 0;
 		for (int i =0; i< tableSize; i++) {
 			for (int i1=0; i1< tableSize; i1++) {
-				t = t +"  "+ cells [i,i1];
 				// cells is indexed [i1, i] here, so x holds the column and y the row, matching
 				// boardLetters[y, x].
 				if (cells[i1, i] == start) {
@@ -280,7 +278,6 @@ public class letters : MonoBehaviour {
 	/// </summary>
 	public string animateLetters(string start,string end){
 		string ans = string.Empty;
-		string t = string.Empty;
 		int x = -1;
 		int y = -1;
 		int x1 = -1;
@@ -290,7 +287,6 @@ public class letters : MonoBehaviour {
 		int mul = 0;
 		for (int i =0; i< tableSize; i++) {
 			for (int i1=0; i1< tableSize; i1++) {
-				t = t +"  "+ cells [i,i1];
 				if (cells[i1, i] == start) {
 					x =i;
 					y= i1;
@@ -338,8 +334,7 @@ public class letters : MonoBehaviour {
 			mx.name = ansPosition[x] + "marker";
 			Vector3 scaleTemp = mx.transform.localScale;
 			// Marker width scales with hint length: a 21-character hint gives x scale 1.
-			float tempScale = tempin.GetComponent<TextMesh>().text.Length/21.0f;
-			scaleTemp.x = tempScale;
+			scaleTemp.x = tempin.GetComponent<TextMesh>().text.Length/21.0f;
 			mx.transform.localScale = scaleTemp;
 			mx.transform.position = tempin.transform.position;
 			// Only the last marked hint's colour and font size are kept, and resetMark restores

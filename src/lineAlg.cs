@@ -155,7 +155,7 @@ public class lineAlg : MonoBehaviour
 		gameGod.make(gameGod.gameDifficalty);
 		tableSize = gameGod.tableSize;
 		// Size of one cell in world units, e.g. 12 units / 8 cells = 1.5.
-		scaleFactor = (float)tableWidthByUnit / (float)tableSize;
+		scaleFactor = (float)tableWidthByUnit / tableSize;
 		dymTable.createTable(tableWidthByUnit, scaleFactor, tableXcorStart, tableYcorStart, screenAspectTrash);
 
 		lineNumbers = new List<int>();
@@ -165,8 +165,7 @@ public class lineAlg : MonoBehaviour
 		// into 60.
 		HelpText = GameObject.Find("helpText");
 		int fontSize = HelpText.GetComponent<TextMesh>().fontSize;
-		float temp = fontSize * scaleFactor;
-		fontSize = (int)temp;
+		fontSize = (int)(fontSize * scaleFactor);
 		HelpText.GetComponent<TextMesh>().fontSize = fontSize;
 
 		let.getLetters(fontSize, tableSize);
@@ -417,8 +416,7 @@ public class lineAlg : MonoBehaviour
 				if (isFirstTime)
 				{
 
-					GameObject go;
-					go = GameObject.Find(tutorialStartPosition[j]);
+					GameObject go = GameObject.Find(tutorialStartPosition[j]);
 					startCell = tutorialStartPosition[j];
 					endCell = startCell;
 					pos1 = go.transform.position;
