@@ -17,8 +17,8 @@ public class DynamicBoard : MonoBehaviour {
 	private static int[,] boardOrder = new int[4, 2];
     private static int addX;
     private static int addY;
-    private static int start = 0;
-    private static int end = 0;
+    private static int rowStart = 0;
+    private static int columnStart = 0;
 	private static string[] letters = new string[]{"a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", 
 		"l", "m", "n", "o", "p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z"};
 	
@@ -32,15 +32,15 @@ public class DynamicBoard : MonoBehaviour {
         boardCells = new string[size, size];
         x = 0;
         y = 0;
-        start = 0;
-        end = 0;
+        rowStart = 0;
+        columnStart = 0;
         addX = 1;
         addY = 1;
-        int xPos = start;
+        int xPos = rowStart;
         for (x = 0; x < size; x++)
         {
             y = 0;
-            int yPos = end;
+            int yPos = columnStart;
             for (y = 0; y < size; y++)
             {
                 boardCells[x, y] = letters[xPos] + letters[yPos];
@@ -59,18 +59,18 @@ public class DynamicBoard : MonoBehaviour {
 		
 	    // Yields 0, 1 or 2. The loop below redraws until the result differs from the stored
 	    // previous layout.
-	    int back= RandomInt.randomNumber(0,3);
+	    int boardLayout= RandomInt.randomNumber(0,3);
 		
         //Ensure that same board does not appear twice in a row
         int lastBoardLayout = PlayerPrefs.GetInt("lastBoard", 1);
         while (true)
         {
-            if ((back != lastBoardLayout))
+            if ((boardLayout != lastBoardLayout))
             {
-                PlayerPrefs.SetInt("lastBoard", back);
+                PlayerPrefs.SetInt("lastBoard", boardLayout);
                 break;
             }
-            back = RandomInt.randomNumber(0, 3);
+            boardLayout = RandomInt.randomNumber(0, 3);
         }
 		
        
@@ -92,12 +92,12 @@ public class DynamicBoard : MonoBehaviour {
         x = 0;
         y = 0;
         
-        // Picks the starting corner. A start of size - 1 runs downwards: for size 5 with back 2,
-        // the row letters go e to a and the column letters a to e.
-        start = boardOrder[back, 0];
-        end = boardOrder[back, 1];
+        // Picks the starting corner. A rowStart of size - 1 runs downwards: for size 5 with
+        // boardLayout 2, the row letters go e to a and the column letters a to e.
+        rowStart = boardOrder[boardLayout, 0];
+        columnStart = boardOrder[boardLayout, 1];
         
-        if (start == 0)
+        if (rowStart == 0)
         {
             addX = 1;
         }
@@ -106,7 +106,7 @@ public class DynamicBoard : MonoBehaviour {
             addX = -1;
         }
         
-        if (end == 0)
+        if (columnStart == 0)
         {
             addY = 1;
         }
@@ -115,11 +115,11 @@ public class DynamicBoard : MonoBehaviour {
             addY = -1;
         }
         
-        int xPos = start;        
+        int xPos = rowStart;        
         for (x = 0; x < size; x++) 
 		{
             y = 0;
-            int yPos = end;
+            int yPos = columnStart;
             for (y = 0; y < size; y++) 
 			{
                 if (reverse == 0)

@@ -15,7 +15,7 @@ public class DynamicTable : MonoBehaviour {
 	private int yPosition;
 	private Vector3 screenPos;
 	private float hintPosY;
-	private Vector3 tempPo;
+	private Vector3 viewPoint;
     private Camera camera;
 	private string[,] cells;
 
@@ -151,11 +151,11 @@ public class DynamicTable : MonoBehaviour {
         
         float length = Vector2.Distance(camera.ViewportToWorldPoint(startPoint),
                         camera.ViewportToWorldPoint(endPoint));
-        float znewScale = length / 9;
+        float hintScale = length / 9;
 
 
         GameObject tempObj = GameObject.Find("hint board");
-        tempObj.transform.localScale = new Vector3(znewScale, znewScale);
+        tempObj.transform.localScale = new Vector3(hintScale, hintScale);
         Vector3 tempPos = camera.ViewportToWorldPoint(new Vector3(mid,Ystart,0.4f));
         tempPos.x += 0.3f;
         // Aligned with the board background, half a unit nearer the camera.
@@ -165,25 +165,25 @@ public class DynamicTable : MonoBehaviour {
 
 
 
-        tempPo = camera.ViewportToWorldPoint(new Vector3(0.66f,0.55f,0f));
+        viewPoint = camera.ViewportToWorldPoint(new Vector3(0.66f,0.55f,0f));
         tempObj = GameObject.Find("timer");
-        tempPos.x = tempPo.x;
-        tempPos.y = tempPo.y;
+        tempPos.x = viewPoint.x;
+        tempPos.y = viewPoint.y;
         // This undoes the -0.5, so the timer, logo and animation share the board background's z.
         tempPos.z = tempPos.z+0.5f;
         tempObj.transform.position = tempPos;
 
-        tempPo = camera.ViewportToWorldPoint(new Vector3(0.66f, 0.78f, 0f));
+        viewPoint = camera.ViewportToWorldPoint(new Vector3(0.66f, 0.78f, 0f));
         tempObj = GameObject.Find("Logo");
-        tempPos.x = tempPo.x;
-        tempPos.y = tempPo.y;
+        tempPos.x = viewPoint.x;
+        tempPos.y = viewPoint.y;
         
         tempObj.transform.position = tempPos;
 
-        tempPo = camera.ViewportToWorldPoint(new Vector3(0.85f, 0.56f, 0f));
+        viewPoint = camera.ViewportToWorldPoint(new Vector3(0.85f, 0.56f, 0f));
         tempObj = GameObject.Find("Animation");
-        tempPos.x = tempPo.x;
-        tempPos.y = tempPo.y;
+        tempPos.x = viewPoint.x;
+        tempPos.y = viewPoint.y;
 
         tempObj.transform.position = tempPos;
         

@@ -8,9 +8,9 @@ public class generator : MonoBehaviour {
 	public GameObject letterPrefab;
 	public string[] letters;
 	private Color color;
-	private int temp0;
-	private int temp1;
-	private int temp2;
+	private int letterIndex;
+	private int torque;
+	private int force;
 	private float colorR;
 	private float colorG;
 	private float colorB;
@@ -28,16 +28,16 @@ public class generator : MonoBehaviour {
 		GameObject go = Instantiate (letterPrefab)as GameObject;
 		go.transform.position = transform.position;
 		// The int Range excludes its upper bound, so Length as the bound lets every entry be picked.
-		temp0 = Random.Range (0, letters.Length);
-		go.GetComponent<TextMesh> ().text = letters [temp0];
+		letterIndex = Random.Range (0, letters.Length);
+		go.GetComponent<TextMesh> ().text = letters [letterIndex];
 
 		// Reversed bounds are accepted; the result lies between the two values.
-		temp1 = Random.Range (360, -360);
-		go.rigidbody2D.AddTorque (temp1);
+		torque = Random.Range (360, -360);
+		go.rigidbody2D.AddTorque (torque);
 
 		// A negative impulse throws each letter downward.
-		temp2 = Random.Range (-250, -460);
-		go.rigidbody2D.AddForce (new Vector2 (0,temp2), ForceMode2D.Impulse);
+		force = Random.Range (-250, -460);
+		go.rigidbody2D.AddForce (new Vector2 (0,force), ForceMode2D.Impulse);
 
 		colorR = Random.Range (0f, 1f);
 		colorG = Random.Range (0f, 1f);

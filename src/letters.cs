@@ -64,7 +64,7 @@ public class letters : MonoBehaviour {
 		//temp answer don't delete
 		letterGameObject = Instantiate (letterAns) as GameObject;
 		// Board rows, separated by spaces; row i of this string becomes row i of boardLetters.
-		string gameData1 = string.Empty;
+		string boardData = string.Empty;
 	
 		randTemp = 1;
 		int size = 0;
@@ -114,8 +114,8 @@ public class letters : MonoBehaviour {
 		for (int i =0; i<length; i++) {
 			if (gameData.game [i, 1] == category && gameData.game [i, 2] == difficalty) {
 				if (randTemp == rand) {
-					//gameData1 holds the board letters
-					gameData1 = 	gameData.game [i, 3];
+					//boardData holds the board letters
+					boardData = 	gameData.game [i, 3];
 					ansId = gameData.game [i, 4];
 					hintId = gameData.game [i, 6];
 					gameId = gameData.game [i, 0];
@@ -123,19 +123,19 @@ public class letters : MonoBehaviour {
 				randTemp ++;
 			}
 		}
-		string[] alph = gameData1.Split (' ');
-		string gameData2 = string.Empty;
+		string[] rows = boardData.Split (' ');
+		string answerData = string.Empty;
 
 		length = gameData.gameAnswer.GetLength (0);
 		//getting the answer the paired with (Id)
 		for (int i =0; i<length; i++) {
 			if (gameData.gameAnswer [i, 0] == ansId) {
-				gameData2 = gameData.gameAnswer [i, 1];
+				answerData = gameData.gameAnswer [i, 1];
 			}
 		}
-		string[] anstemp = gameData2.Split (' ');
+		string[] answers = answerData.Split (' ');
 		//send the data to linealg
-		lineAlg.setAnswer (anstemp);
+		lineAlg.setAnswer (answers);
 
 		// setting hints
 		string hintData = string.Empty;
@@ -195,7 +195,7 @@ public class letters : MonoBehaviour {
 		char[] answer;
 		// Each space-separated word fills one row; rows or words longer than tableSize+1 overflow
 		// boardLetters.
-		foreach (string element in alph) {
+		foreach (string element in rows) {
 			answer = element.ToCharArray ();
 			for (int i2= 0; i2 < answer.Length; i2++) {
 				boardLetters [ali,i2] = answer [i2];
@@ -327,21 +327,21 @@ public class letters : MonoBehaviour {
 	}
 
 	public void markline(int x){
-		GameObject tempin = GameObject.Find (ansPosition[x] + "hint"); 
-		if (tempin.gameObject != null) {
-			GameObject m =GameObject.Find ("mark"); 
-			GameObject mx = Instantiate (m) as GameObject;
-			mx.name = ansPosition[x] + "marker";
-			Vector3 scaleTemp = mx.transform.localScale;
+		GameObject hintText = GameObject.Find (ansPosition[x] + "hint"); 
+		if (hintText.gameObject != null) {
+			GameObject markTemplate =GameObject.Find ("mark"); 
+			GameObject marker = Instantiate (markTemplate) as GameObject;
+			marker.name = ansPosition[x] + "marker";
+			Vector3 scaleTemp = marker.transform.localScale;
 			// Marker width scales with hint length: a 21-character hint gives x scale 1.
-			scaleTemp.x = tempin.GetComponent<TextMesh>().text.Length/21.0f;
-			mx.transform.localScale = scaleTemp;
-			mx.transform.position = tempin.transform.position;
+			scaleTemp.x = hintText.GetComponent<TextMesh>().text.Length/21.0f;
+			marker.transform.localScale = scaleTemp;
+			marker.transform.position = hintText.transform.position;
 			// Only the last marked hint's colour and font size are kept, and resetMark restores
 			// every hint to them.
-			textColor = tempin.GetComponent<TextMesh>().color;
-			tempFontSize = tempin.GetComponent<TextMesh>().fontSize;
-			tempin.GetComponent<TextMesh>().color = Color.grey;
+			textColor = hintText.GetComponent<TextMesh>().color;
+			tempFontSize = hintText.GetComponent<TextMesh>().fontSize;
+			hintText.GetComponent<TextMesh>().color = Color.grey;
 		}
 	}
 	public void resetMark(){

@@ -56,7 +56,7 @@ public class lineAlg : MonoBehaviour
 	Vector3 pos1, pos2, tempPos, lineTrans;
 	float gridHypo, tempRound, angle, distance, angleDistance, scaleFactorNew;
 	float originCoordX, originCoordY, topCoordX, topCoordY;
-	float scaleFactor, newLineScale, tempNum;
+	float scaleFactor, newLineScale, markerDepth;
 
 	List<int> lineNumbers;
 	static List<string> hints;
@@ -185,12 +185,12 @@ public class lineAlg : MonoBehaviour
 	}
 
 	/// <summary>
-	/// tempNum is the z offset for the next permanent marker and goes down 0.0001 with each find,
-	/// so later markers never share a depth with earlier ones.
+	/// markerDepth is the z offset for the next permanent marker and goes down 0.0001 with each
+	/// find, so later markers never share a depth with earlier ones.
 	/// </summary>
 	void resetValues()
 	{
-		tempNum = 1;
+		markerDepth = 1;
 	}
 
 	/// <summary>
@@ -223,7 +223,7 @@ public class lineAlg : MonoBehaviour
 		if (circleB != null)
 		{
 			tempPos = cir1.transform.position;
-			tempPos.z = tempPos.z + tempNum;
+			tempPos.z = tempPos.z + markerDepth;
 			circleB[lineNumber].transform.position = tempPos;
 			circleB[lineNumber].transform.rotation = cir1.transform.rotation;
 			circleB[lineNumber].transform.localScale = cir1.transform.localScale;
@@ -231,7 +231,7 @@ public class lineAlg : MonoBehaviour
 		if (circleT != null)
 		{
 			tempPos = cir2.transform.position;
-			tempPos.z = tempPos.z + tempNum;
+			tempPos.z = tempPos.z + markerDepth;
 			circleT[lineNumber].transform.position = tempPos;
 			circleT[lineNumber].transform.rotation = cir2.transform.rotation;
 			circleT[lineNumber].transform.localScale = cir2.transform.localScale;
@@ -239,7 +239,7 @@ public class lineAlg : MonoBehaviour
 		if (lineM != null)
 		{
 			tempPos = cir1.transform.position;
-			tempPos.z = tempPos.z + tempNum;
+			tempPos.z = tempPos.z + markerDepth;
 			lineM[lineNumber].transform.position = tempPos;
 			Vector3 tempScale = line.transform.localScale;
 			// Takes back half of the 1% lengthening that drawSprite gives the temporary line.
@@ -247,7 +247,7 @@ public class lineAlg : MonoBehaviour
 			lineM[lineNumber].transform.localScale = tempScale;
 			lineM[lineNumber].transform.rotation = line.transform.rotation;
 		}
-		tempNum = tempNum - 0.0001f;
+		markerDepth = markerDepth - 0.0001f;
 	}
 
 	/// <summary>

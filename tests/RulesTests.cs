@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on: settings, the timer, best times, the camera's slide.</summary>
+/// <summary>The rules that rounds and menus rest on: settings, the timer, best times, the camera's slide.</summary>
 public class RulesTests
 {
 	[Fact]
